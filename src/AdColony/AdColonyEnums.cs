@@ -1,0 +1,54 @@
+namespace AdColony
+{
+	public enum AdMetadataEducationLevelType
+	{
+		/// <summary>
+		/// Zero means Unknown in each metadata enum here, so an unset field reads as Unknown.
+		/// </summary>
+		Unknown = 0,
+		GradeSchool = 1,
+		SomeHighSchool = 2,
+		HighSchool = 3,
+		SomeCollege = 4,
+		AssociateDegree = 5,
+		BachelorDegree = 6,
+		GraduateDegree = 7
+	}
+
+	public enum AdMetadataGenderType
+	{
+		Unknown = 0,
+		Male = 1,
+		Female = 2
+	}
+
+	public enum AdMetadataMaritalStatusType
+	{
+		Unknown = 0,
+		Single = 1,
+		Married = 2
+	}
+
+	/// <summary>
+	/// These numeric values are passed to the AdColony SDK, so they should not be renumbered.
+	/// </summary>
+	public enum AdOrientationType
+	{
+		AdColonyOrientationPortrait = 0,
+		AdColonyOrientationLandscape = 1,
+		AdColonyOrientationAll = 2
+	}
+
+	public enum AdZoneType
+	{
+		AdColonyZoneTypeInterstitial = 0,
+		AdColonyZoneTypeBanner = 1,
+		AdColonyZoneTypeNative = 2
+	}
+
+	public enum AdsIAPEngagementType
+	{
+		AdColonyIAPEngagementEndCard = 0,
+		AdColonyIAPEngagementOverlay = 1
+	}
+}
