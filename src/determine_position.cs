@@ -87,7 +87,7 @@ public class determine_position : MonoBehaviour
                                         }
                                         else
                                         {
-                                            _go.GetComponent<Cross_Status_report>().set_param(this.gameObject.name, bike[j].transform.name);
+                                            _go.GetComponent<Cross_Status_report>().set_param(this.gameObject.name, bike[j].transform.name, "");
 
                                         }
                                     }
@@ -150,7 +150,7 @@ public class determine_position : MonoBehaviour
                                     }
                                     else
                                     {
-                                        _go.GetComponent<Cross_Status_report>().set_param(this.gameObject.name, bike[j].transform.name);
+                                        _go.GetComponent<Cross_Status_report>().set_param(this.gameObject.name, bike[j].transform.name, "");
 
 
                                     }
