@@ -68,6 +68,18 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Every component of that type in the scene, active or not.
+        /// </summary>
+        public static List<T> Components<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject go in objects.ToArray())
+                foreach (Component c in go.components)
+                    if (c is T t) found.Add(t);
+            return found;
+        }
+
+        /// <summary>
         /// Runs one frame of step seconds (scaled by Time.timeScale).
         /// </summary>
         public static void Frame(float step)
