@@ -14,9 +14,9 @@ public class ToGameMode : MonoBehaviour {
 	void Start () {
 		// A static flag set before this scene loads makes the menu open straight on the mode
 		// screen once, then it is cleared.
-		if (once) {
+		if (play_mode_canvas.menu) {
 			gotoGameModes();
-			once = false;
+			play_mode_canvas.menu = false;
 		}
 	}
 	

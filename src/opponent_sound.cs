@@ -26,6 +26,8 @@ public class opponent_sound : MonoBehaviour
         val = 15;
         sound_down_flag = false;
         Engine_sound = Engine_sound_obj.GetComponent<AudioSource>();
+        action_source = action_sound.GetComponent<AudioSource>();
+        game_play_source = game_play_sound.GetComponent<AudioSource>();
         if (PlayerPrefs.GetInt("Sound") == 0)
         {
             Engine_sound.Play();

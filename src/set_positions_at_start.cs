@@ -48,7 +48,8 @@ public class set_positions_at_start : MonoBehaviour
 
 				if(all_bikes[i].transform.tag=="Player")
 				{
-
+					player_pos.text = ""+position;
+					all_bikes[i].GetComponent<determine_position>().set_position_at_start(position);
 				}
 				position++;
 

@@ -30,6 +30,7 @@ public class sounds : MonoBehaviour
         sound_down_flag = false;
         Engine_sound = Engine_sound_obj.GetComponent<AudioSource>();
         colission_source = colission_sound.GetComponent<AudioSource>();
+        action_source = action_sound.GetComponent<AudioSource>();
         start_sound_source = start_sound.GetComponent<AudioSource>();
 
 
