@@ -100,28 +100,16 @@ public static class Program
         }
         Say("go: play panel shown " + Scenes.canvas.play_mode.activeSelf);
 
-        player_movement rider = Scenes.rider;
-        GameObject player = Scenes.player;
-        player.SendMessage("OnCollisionEnter", new Collision(Scenes.road.GetComponent<Collider>()));
-        Transform finish = Scenes.finish.transform;
+        Scenes.player.SendMessage("OnCollisionEnter", new Collision(Scenes.road.GetComponent<Collider>()));
         float next_report = Time.time + 3;
         for (int i = 0; i < 180 / step && !Scenes.canvas.race_complete_mode.activeSelf && !Scenes.canvas.death_mode.activeSelf; i++)
         {
-            // throttle held, tilt toward the next waypoint
-            rider.speed_up = true;
-            Vector3 to = Scenes.tracker.current_waypoint.transform.position - player.transform.position;
-            float angle = Vector3.Angle(player.transform.forward, to) * (Vector3.Cross(player.transform.forward, to).y < 0 ? -1 : 1);
-            Input.acceleration = new Vector3(Mathf.Clamp(angle / 20, -1, 1), 0, 0);
-            float before = Vector3.Dot(finish.forward, player.transform.position - finish.position);
-            Engine.Frame(step);
-            float after = Vector3.Dot(finish.forward, player.transform.position - finish.position);
-            if (before < 0 && after >= 0 && Vector3.Distance(player.transform.position, finish.position) < 10)
-                player.SendMessage("OnTriggerEnter", Scenes.finish.GetComponent<Collider>());
+            Rider.Frame(step);
             if (Time.time >= next_report)
             {
                 next_report += 3;
                 Say("lap " + Scenes.tracker.return_current_lap() + " / " + PlayerPrefs.GetInt("Laps", 1) + ", position " + Scenes.ranking.player_pos.text
-                    + " (live " + Scenes.live_position.Determine_player_position_in_canvas.text + "), speed " + rider.current_speed.ToString("0"));
+                    + " (live " + Scenes.live_position.Determine_player_position_in_canvas.text + "), speed " + Scenes.rider.current_speed.ToString("0"));
             }
         }
         Say("race over: position " + Scenes.ranking.player_position + ", cash won " + Scenes.canvas.cash_got.text + ", cash " + PlayerPrefs.GetInt("Cash", 0)
