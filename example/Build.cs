@@ -46,13 +46,17 @@ public static class Build
     }
 
     /// <summary>
-    /// Sets the clip lengths of an Animation, in seconds.
+    /// Sets the clip lengths of an Animation, in seconds; the riding loop slow_run loops.
     /// </summary>
     public static Animation Clips(GameObject go, params object[] names_and_lengths)
     {
         Animation a = go.GetComponent<Animation>() ?? go.AddComponent<Animation>();
         for (int i = 0; i < names_and_lengths.Length; i += 2)
-            a[(string)names_and_lengths[i]].length = System.Convert.ToSingle(names_and_lengths[i + 1]);
+        {
+            AnimationState clip = a[(string)names_and_lengths[i]];
+            clip.length = System.Convert.ToSingle(names_and_lengths[i + 1]);
+            if ((string)names_and_lengths[i] == "slow_run") clip.wrapMode = WrapMode.Loop;
+        }
         return a;
     }
 

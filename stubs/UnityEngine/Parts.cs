@@ -37,6 +37,13 @@ namespace UnityEngine
         public float speed = 1;
         public float normalizedTime;
         public bool enabled;
+
+        /// <summary>
+        /// Default takes the Animation's wrap mode.
+        /// </summary>
+        public WrapMode wrapMode = WrapMode.Default;
+
+        internal object MemberwiseCopy() { return MemberwiseClone(); }
     }
 
     /// <summary>
@@ -81,8 +88,9 @@ namespace UnityEngine
                 if (!s.enabled) continue;
                 s.normalizedTime += s.length > 0 ? dt * s.speed / s.length : 1;
                 if (s.normalizedTime < 1) continue;
-                if (wrapMode == WrapMode.Loop) s.normalizedTime -= 1;
-                else if (wrapMode == WrapMode.ClampForever) s.normalizedTime = 1;
+                WrapMode wrap = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
+                if (wrap == WrapMode.Loop) s.normalizedTime -= 1;
+                else if (wrap == WrapMode.ClampForever) s.normalizedTime = 1;
                 else
                 {
                     s.enabled = false;
@@ -95,7 +103,7 @@ namespace UnityEngine
         {
             Dictionary<string, AnimationState> copied = new Dictionary<string, AnimationState>();
             foreach (KeyValuePair<string, AnimationState> s in states)
-                copied[s.Key] = new AnimationState { length = s.Value.length, speed = s.Value.speed, normalizedTime = s.Value.normalizedTime, enabled = s.Value.enabled };
+                copied[s.Key] = (AnimationState)s.Value.MemberwiseCopy();
             states = copied;
         }
     }
