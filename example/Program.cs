@@ -101,13 +101,13 @@ public static class Program
         Say("go: play panel shown " + Scenes.canvas.play_mode.activeSelf);
 
         Scenes.player.SendMessage("OnCollisionEnter", new Collision(Scenes.road.GetComponent<Collider>()));
-        float next_report = Time.time + 3;
+        float next_report = Time.time + 10;
         for (int i = 0; i < 180 / step && !Scenes.canvas.race_complete_mode.activeSelf && !Scenes.canvas.death_mode.activeSelf; i++)
         {
             Rider.Frame(step);
             if (Time.time >= next_report)
             {
-                next_report += 3;
+                next_report += 10;
                 Say("lap " + Scenes.tracker.return_current_lap() + " / " + PlayerPrefs.GetInt("Laps", 1) + ", position " + Scenes.ranking.player_pos.text
                     + " (live " + Scenes.live_position.Determine_player_position_in_canvas.text + "), speed " + Scenes.rider.current_speed.ToString("0"));
             }

@@ -8,7 +8,7 @@ public static class Scenes
 {
     public static readonly string[] rider_names = { "Max", "Leo", "Sam", "Kai", "Ben", "Tom", "Dan", "Ray", "Jay", "Ian", "Ned" };
     public const int waypoint_count = 245;
-    public const float track_radius = 156;
+    public const float track_radius = 780;
 
     // menu
     public static menu_start main_menu;
@@ -36,6 +36,7 @@ public static class Scenes
     public static play_mode_canvas canvas;
     public static decrease_fill_amount_in_321 countdown;
     public static sounds player_sounds;
+    public static bike_attributes tuning;
 
     public static void Register()
     {
@@ -194,7 +195,7 @@ public static class Scenes
         GameObject bip = Build.Obj("Bip01", ragdoll);
         bip.AddComponent<restrict_falling_of_rackdoll>();
 
-        bike_attributes tuning = Build.Obj("bike", player).AddComponent<bike_attributes>();
+        tuning = Build.Obj("bike", player).AddComponent<bike_attributes>();
         tuning.gameObject.AddComponent<Renderer>();
         tuning.bike_obj = tuning.gameObject;
         tuning.biker_obj = heavy;
