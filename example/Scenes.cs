@@ -183,7 +183,7 @@ public static class Scenes
         rider.skid_break_intensity = 35;
         colission coll = player.AddComponent<colission>();
         player.AddComponent<BoxCollider>().size = new Vector3(1, 1.5f, 2);
-        player.AddComponent<BoxCollider>().size = new Vector3(1, 0.5f, 2);
+        player.AddComponent<BoxCollider>().size = new Vector3(1, 0.6f, 2);
         tracker = player.AddComponent<distance_between_player_position_and_waypoints>();
         regular_raycast raycast = player.AddComponent<regular_raycast>();
         live_position = player.AddComponent<determine_position>();

@@ -15,7 +15,7 @@ public class regular_raycast : MonoBehaviour {
     }
 
     void Update () {
-        bool at_stones = Physics.Raycast(transform.position + Vector3.up, Vector3.down, out hit, 10) && hit.transform.tag == "stones ";
+        bool at_stones = Physics.Raycast(transform.position + Vector3.up * 0.25f, Vector3.down, out hit, 10) && hit.transform.tag == "stones ";
         if (at_stones && !cs.previously_at_stones_or_not()) {
             cs.at_stones();
         } else if (!at_stones && cs.previously_at_stones_or_not()) {

@@ -192,7 +192,8 @@ namespace UnityEngine
     {
         /// <summary>
         /// Tests the ray against the boxes of the enabled box colliders on active objects; the
-        /// boxes stay aligned with the world axes. Gives the nearest hit.
+        /// boxes stay aligned with the world axes. Gives the nearest hit; as in the engine, a box
+        /// holding the ray's origin is not hit.
         /// </summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
@@ -210,6 +211,7 @@ namespace UnityEngine
                     if (!Slab(origin.x, d.x, c.x, box.size.x, ref enter, ref exit)) continue;
                     if (!Slab(origin.y, d.y, c.y, box.size.y, ref enter, ref exit)) continue;
                     if (!Slab(origin.z, d.z, c.z, box.size.z, ref enter, ref exit)) continue;
+                    if (enter <= 0) continue;
                     if (found && enter >= hitInfo.distance) continue;
                     found = true;
                     hitInfo = new RaycastHit { transform = go.transform, point = origin + d * enter, distance = enter };
