@@ -210,3 +210,30 @@ public class RaceTests
         Assert.True(mover.speed > 0);
     }
 }
+
+public class SoundTests
+{
+    [Fact]
+    public void Action_and_game_play_sounds_play_their_clip_unless_sound_is_off()
+    {
+        Game.Race(1);
+        sounds player = Scenes.player_sounds;
+        player.play_action_sound(2);
+        AudioSource action = player.action_sound.GetComponent<AudioSource>();
+        Assert.Same(player.clip[2], action.clip);
+        Assert.True(action.isPlaying);
+
+        opponent_sound opponent = null;
+        foreach (GameObject o in Scenes.opponents)
+            if (o.activeSelf) opponent = o.transform.FindChild("sound").GetComponent<opponent_sound>();
+        PlayerPrefs.SetInt("Sound", 1);
+        opponent.play_game_play_sound(1);
+        Assert.False(opponent.game_play_sound.GetComponent<AudioSource>().isPlaying);
+        PlayerPrefs.SetInt("Sound", 0);
+        opponent.play_game_play_sound(1);
+        opponent.play_action_sound(0);
+        Assert.Same(opponent.game_play_clip[1], opponent.game_play_sound.GetComponent<AudioSource>().clip);
+        Assert.True(opponent.game_play_sound.GetComponent<AudioSource>().isPlaying);
+        Assert.True(opponent.action_sound.GetComponent<AudioSource>().isPlaying);
+    }
+}
