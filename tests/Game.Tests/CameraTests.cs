@@ -45,10 +45,7 @@ public class CameraTests
     [Fact]
     public void Views_asked_for_during_the_intro_wait_for_its_end()
     {
-        Game.Fresh();
-        PlayerPrefs.SetInt("Race", 1);
-        PlayerPrefs.SetInt("Opponents", 1);
-        Engine.Load("Level_1");
+        Game.Load(1);
         Engine.Run(0.5f);
         Scenes.cameras.switch_cam_from_script(4);
         Assert.True(Scenes.cameras.cam.activeSelf);

@@ -80,10 +80,7 @@ public class CrashTests
     [Fact]
     public void No_crash_in_the_first_five_seconds()
     {
-        Game.Fresh();
-        PlayerPrefs.SetInt("Race", 1);
-        PlayerPrefs.SetInt("Opponents", 1);
-        Engine.Load("Level_1");
+        Game.Load(1);
         Engine.Run(1);
         Scenes.rider.current_speed = 60;
         Scenes.player.SendMessage("OnCollisionEnter", new Collision(Scenes.opponents[0].transform.FindChild("Bike").GetComponent<Collider>()));

@@ -37,28 +37,33 @@ static class Game
     }
 
     /// <summary>
-    /// A race as mode and track selection leave the prefs, from the grid to the green light.
+    /// Sets the prefs as mode and track selection leave them and loads the level: its intro plays.
     /// </summary>
-    public static void Race(int opponents = 3, int laps = 1, string level = "Level_1", bool knockout = false, int bike = 0)
+    public static void Load(int opponents = 3, int laps = 1, string level = "Level_1", bool knockout = false, int bike = 0)
     {
         Fresh();
         PlayerPrefs.SetInt(knockout ? "Knock_out" : "Race", 1);
         PlayerPrefs.SetInt("Opponents", opponents);
         PlayerPrefs.SetInt("Laps", laps);
         PlayerPrefs.SetInt("Play_with_bike", bike);
-        Next(level);
+        Engine.Load(level);
     }
 
     /// <summary>
-    /// Loads the level as it is set up now and plays to the green light.
+    /// Plays from the intro to the green light, on the road.
     /// </summary>
-    public static void Next(string level = "Level_1")
+    public static void Go()
     {
-        Engine.Load(level);
         Until(() => Scenes.canvas.position_bef_game_start.activeSelf, 6);
         Scenes.canvas.activate_game_Start_mode();
         Until(() => Scenes.canvas.play_mode.activeSelf, 5);
         Scenes.player.SendMessage("OnCollisionEnter", new Collision(Scenes.road.GetComponent<Collider>()));
+    }
+
+    public static void Race(int opponents = 3, int laps = 1, string level = "Level_1", bool knockout = false, int bike = 0)
+    {
+        Load(opponents, laps, level, knockout, bike);
+        Go();
     }
 
     public static bool Until(System.Func<bool> done, float seconds)

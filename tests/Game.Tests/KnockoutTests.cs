@@ -52,19 +52,17 @@ public class KnockoutTests
     [Fact]
     public void The_final_round_is_won_ahead_of_the_last_rider_and_lost_behind_him()
     {
-        Game.Fresh();
+        Game.Load(knockout: true);
         how_many_enemies.knock_out_opponents_now = 2;
-        PlayerPrefs.SetInt("Knock_out", 1);
-        Game.Next();
+        Game.Go();
         Assert.Equal(1, Riding());
         Assert.True(Game.Ride(Game.Finished, 150));
         Assert.True(Scenes.player.GetComponent<colission>().youWon.activeSelf);
         Assert.False(Scenes.canvas.next_race_for_knockout.activeSelf);
 
-        Game.Fresh();
+        Game.Load(knockout: true);
         how_many_enemies.knock_out_opponents_now = 2;
-        PlayerPrefs.SetInt("Knock_out", 1);
-        Game.Next();
+        Game.Go();
         Engine.Run(1);
         Scenes.rider.max_speed = 25;
         Assert.True(Game.Ride(Game.Finished, 250));

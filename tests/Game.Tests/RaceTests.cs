@@ -28,10 +28,7 @@ public class RaceTests
     [Fact]
     public void A_touch_skips_the_intro_then_the_grid_and_the_countdown_set_the_opponents_off()
     {
-        Game.Fresh();
-        PlayerPrefs.SetInt("Race", 1);
-        PlayerPrefs.SetInt("Opponents", 3);
-        Engine.Load("Level_1");
+        Game.Load(3);
         for (int i = 0; i < 110; i++)
         {
             Input.touchCount = 1;

@@ -30,10 +30,7 @@ public class ResultTests
     [Fact]
     public void Pause_is_locked_in_the_intro_after_a_game_over_and_after_the_finish()
     {
-        Game.Fresh();
-        PlayerPrefs.SetInt("Race", 1);
-        PlayerPrefs.SetInt("Opponents", 1);
-        Engine.Load("Level_1");
+        Game.Load(1);
         Engine.Run(1);
         Scenes.canvas.Pause_resume();
         Assert.False(Scenes.canvas.pause_mode.activeSelf);
