@@ -223,7 +223,7 @@ namespace UnityEngine
 
         internal static void CancelInvokes(MonoBehaviour b, string method)
         {
-            invokes.RemoveAll(i => i.target == (object)b && (method == null || i.method == method));
+            invokes.RemoveAll(i => i.target == (object)b && i.method == method);
         }
 
         internal static void Destroy(Object obj, float t)

@@ -31,7 +31,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original) { return Engine.Copy(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Copy(original, position, rotation); }
 
-        public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 
         internal Object Clone() { return (Object)MemberwiseClone(); }
@@ -44,7 +43,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         bool active_self = true;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -158,7 +156,6 @@ namespace UnityEngine
         /// </summary>
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
         public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
-        public void CancelInvoke() { Engine.CancelInvokes(this, null); }
 
         public static void print(object message) { Debug.Log(message); }
     }

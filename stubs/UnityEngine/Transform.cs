@@ -11,13 +11,8 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent
-        {
-            get { return parent_transform; }
-            set { SetParent(value, true); }
-        }
+        public Transform parent { get { return parent_transform; } }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 world_position = position;

@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
@@ -44,7 +43,6 @@ namespace UnityEngine
 
         internal N.Vector3 n { get { return new N.Vector3(x, y, z); } }
         internal static Vector3 From(N.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
-        public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
     }
 
     public struct Quaternion
