@@ -206,7 +206,35 @@ public class RaceTests
         Engine.Run(1);
         Assert.True(mover.speed > 0);
     }
+
+    [Fact]
+    public void A_follower_waits_for_its_guide_to_pass_then_keeps_after_it()
+    {
+        Game.Race(1);
+        GameObject follower = null;
+        foreach (GameObject o in Scenes.opponents)
+            if (!o.activeSelf) follower = o;
+        GameObject path = new GameObject("guide_path");
+        GameObject far = new GameObject("far");
+        far.transform.SetParent(path.transform, false);
+        far.transform.localPosition = follower.transform.position + new Vector3(200, 3, 0);
+        GameObject guide = new GameObject("guide");
+        guide.transform.localPosition = follower.transform.position + new Vector3(-10, 3, 0);
+        hoMove mover = guide.AddComponent<hoMove>();
+        mover.path = path.transform;
+        mover.speed = 20;
+        follower.AddComponent<follow_homove_obj>().homove_to_follow = guide;
+        follower.SetActive(true);
+
+        Engine.Run(0.4f);
+        Assert.Equal(20, mover.speed);
+        Assert.Equal(0, follower.transform.position.y);
+        Assert.True(Game.Until(() => mover.speed == 0, 1));
+        Engine.Run(0.5f);
+        Assert.Equal(3, follower.transform.position.y);
+    }
 }
+
 
 public class SoundTests
 {
