@@ -27,11 +27,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, double>> to_destroy = new List<KeyValuePair<Object, double>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-        /// <summary>
-        /// What the scripts threw; the engine logs it and goes on, as Unity does.
-        /// </summary>
-        public static readonly List<string> errors = new List<string>();
-
         public static void Scene(string name, System.Action build) { builders[name] = build; }
 
         /// <summary>
@@ -209,10 +204,9 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
+                // logged, and the frame goes on, as in the engine
                 System.Exception inner = e.InnerException;
-                string line = type.Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message;
-                errors.Add(line);
-                System.Console.Error.WriteLine("[error] " + line);
+                System.Console.Error.WriteLine("[error] " + type.Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message);
             }
         }
 

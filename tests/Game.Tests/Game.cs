@@ -26,7 +26,6 @@ static class Game
         adInitialize.initializeOnce = true;
         AdsManager.Instance.calls.Clear();
         Application.quitRequested = false;
-        Engine.errors.Clear();
     }
 
     public static void Menu()
