@@ -120,7 +120,6 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 
         /// <summary>
         /// Gives a copied component its own inner state.
