@@ -350,7 +350,7 @@ public static class Scenes
             Build.Label("name", line);
             Build.Obj("mark", line);
             Build.Label("city", line);
-            Build.Obj("you", line);
+            Build.Obj("you", line, false);
             show_position_in_canvas shown = line.AddComponent<show_position_in_canvas>();
             shown.which_pos_to_show = row;
             shown.position_obj = position_handler;

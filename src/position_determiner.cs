@@ -14,14 +14,13 @@ public class position_determiner : MonoBehaviour
 	public GameObject[] pos;
 
 	void Start () {
-		// Sized for the active opponents plus the player; more ranked entries would overflow it.
+		// Sized for the opponents in the race plus the player.
 		pos = new GameObject[gameObject.GetComponent<how_many_enemies>().enemy_count+1];
 		dic = new Dictionary<GameObject, int>();
 	
 		for(int i=0;i<opponents.Length;i++)
 		{
-			// At start the skip uses elimination flags, while the refresh uses activeInHierarchy.
-			if(!knock_out_markers.get_flag_At(i))
+			if(opponents[i].activeInHierarchy)
 				dic.Add(opponents[i] , opponents[i].GetComponent<get_covered_waypoints>().get_covered_points());
 		}
 

@@ -92,28 +92,33 @@ public class TrackTests
         Assert.Equal(Scenes.ranking.pos[1].name, board.GetChild(1).GetChild(1).GetComponent<Text>().text);
         Assert.False(board.GetChild(1).GetChild(4).gameObject.activeSelf);
         Assert.Equal("Not Riding..", board.GetChild(4).GetChild(3).GetComponent<Text>().text);
+        Assert.False(board.GetChild(4).GetChild(4).gameObject.activeSelf);
         Assert.Equal(Scenes.ranking.eleminated_bikes[0].name, board.GetChild(4).GetChild(1).GetComponent<Text>().text);
     }
 
     [Fact]
     public void Position_calculators_rank_by_covered_waypoints()
     {
-        Game.Race(11);
-        Engine.Run(5);
+        Game.Race(6);
         position_determiner determiner = Engine.Components<position_determiner>()[0];
+        Assert.Equal(7, determiner.pos.Length);
+        Assert.All(determiner.pos, rider => Assert.True(rider.activeInHierarchy));
+        Assert.Contains(Scenes.player, determiner.pos);
+        Engine.Run(5);
         determiner.set_positionssssss();
-        Assert.Equal("12", determiner.player_pos.text);
+        Assert.Equal("7", determiner.player_pos.text);
         for (int i = 1; i < determiner.pos.Length - 1; i++)
             Assert.True(determiner.pos[i - 1].GetComponent<get_covered_waypoints>().get_covered_points() >= determiner.pos[i].GetComponent<get_covered_waypoints>().get_covered_points());
 
+        GameObject[] riding = System.Array.FindAll(Scenes.opponents, rider => rider.activeInHierarchy);
         positionCalculator calculator = Scenes.player.AddComponent<positionCalculator>();
-        calculator.opponent = new GameObject[] { Scenes.opponents[0], Scenes.opponents[1], Scenes.player };
+        calculator.opponent = new GameObject[] { riding[0], riding[1], Scenes.player };
         calculator.player = Scenes.player;
         calculator.tempWps = new int[3];
         calculator.tempLapNo = new int[3];
         Engine.Frame(Game.step);
         Assert.Same(Scenes.player, calculator.opponent[2]);
-        int front = Scenes.opponents[0].GetComponent<get_covered_waypoints>().get_covered_points() >= Scenes.opponents[1].GetComponent<get_covered_waypoints>().get_covered_points() ? 0 : 1;
-        Assert.Same(Scenes.opponents[front], calculator.opponent[0]);
+        int front = riding[0].GetComponent<get_covered_waypoints>().get_covered_points() >= riding[1].GetComponent<get_covered_waypoints>().get_covered_points() ? 0 : 1;
+        Assert.Same(riding[front], calculator.opponent[0]);
     }
 }
