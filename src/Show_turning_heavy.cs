@@ -200,9 +200,7 @@ public class Show_turning_heavy : MonoBehaviour
 		current_speed= hm.speed;
 		if(!death)
 		{
-			// "s_l" and "s_r" are caught here first, so these names always take the light-turn
-			// branch and the sharp-turn branches below are never reached.
-			if(way_point.transform.name=="l_l" || way_point.transform.name=="s_l")
+			if(way_point.transform.name=="l_l")
 			{
 				if(current_speed>light_turn_speed)
 				{
@@ -222,7 +220,7 @@ public class Show_turning_heavy : MonoBehaviour
 				movement_in_x = Mathf.Lerp(transform.localPosition.x,1.25f+percent_error,1.25f*Time.deltaTime);
 				rotation_in_z = Mathf.LerpAngle(transform.localEulerAngles.z,25,4*Time.deltaTime);
 			}
-			else if(way_point.transform.name=="l_r" || way_point.transform.name=="s_r")
+			else if(way_point.transform.name=="l_r")
 			{
 				if(current_speed>light_turn_speed)
 				{

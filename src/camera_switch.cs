@@ -54,12 +54,12 @@ public class camera_switch : MonoBehaviour {
 
 	/// <summary>
 	/// Schedules the hand-over to the chosen view and the fade panel. With timer = 2, the panel
-	/// appears at 2.05 s and the view switches at 7.8001 s.
+	/// appears at 4.8 s and the view switches at 7.8001 s, 3 s later as after a skip.
 	/// </summary>
 	void play_anim(){
 		in_animated_cam_mode = true;	
 		Invoke ("play_mode_cam", 5.8001f);
-		Invoke ("show_fade_inout_panel", 0.050f);
+		Invoke ("show_fade_inout_panel", 2.8f);
 	}
 	/// <summary>
 	/// A touch during the intro cancels both pending calls. It then shows the fade panel now and

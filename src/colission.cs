@@ -82,6 +82,8 @@ public class colission : MonoBehaviour {
 		//Check wether knock out game mode is on
 		//If yes then the game will be stoped
 
+		// Physics messages reach a disabled script too; disabled at the finish, it takes no more.
+		if (!enabled) return;
 		if (PlayerPrefs.GetInt ("Knock_out", 0) == 1) {
 			if (!trigger_event_called_once) {
 				trigger_event_called_once = true;
@@ -205,7 +207,7 @@ public class colission : MonoBehaviour {
 	}
 	void OnCollisionEnter	(Collision obj) {
 
-	if (can_collide) {
+	if (can_collide && enabled) {
 			// The "stones " tag is compared with a trailing space.
 			if (obj.transform.tag != "road" && obj.transform.tag != "stones " && obj.transform.tag != "grass") {
 			    // Only objects whose parent is tagged Opponents count as biker hits. The hit

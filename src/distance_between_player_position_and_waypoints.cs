@@ -246,11 +246,11 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
     }
 
     /// <summary>
-    /// True once progress passes 90% of the track. This method only reports. The caller confirms
-    /// with lap_completed.
+    /// True once progress passes 90% of the current lap. This method only reports. The caller
+    /// confirms with lap_completed.
     /// </summary>
     public bool is_lap_completed () {
-        if ((points_covered > points_to_cover) ) {
+        if ((points_covered > points_to_cover + total_waypoints * (current_lap - 1)) ) {
             return true;
         }
         return false;

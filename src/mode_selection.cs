@@ -29,6 +29,7 @@ public class mode_selection : MonoBehaviour
         own_category.SetActive(true);
         glow_img.SetActive(false);
         play_btn.SetActive(false);
+        play_btn_race_mode.SetActive(false);
         laps.text = "" + PlayerPrefs.GetInt("Laps", 1);
         opponents.text = "" + PlayerPrefs.GetInt("Opponents", 11);
 

@@ -338,7 +338,6 @@ public class play_mode_canvas : MonoBehaviour {
 				Game_over_function ();
 				Game_over = true;
 				cash_got.text = "1000";
-				PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + 1000);
 				
 				
 			} else if (Application.loadedLevelName == "Level_3") {
@@ -346,21 +345,18 @@ public class play_mode_canvas : MonoBehaviour {
 				Game_over_function ();
 				Game_over = true;
 				cash_got.text = "1000";
-				PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + 1000);
 				
 			} else if (Application.loadedLevelName == "Level_4") {
 				level_4_G_O.SetActive (true);
 				Game_over_function ();
 				Game_over = true;
 				cash_got.text = "1000";
-				PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + 1000);
 				
 				
 				
 			} 
 			else if (Application.loadedLevelName == "Level_0") {
 				cash_got.text = "1000";
-				PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + 1000);
 				Game_over_function ();
 				Game_over = true;
 			}

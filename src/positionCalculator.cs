@@ -33,9 +33,8 @@ public class positionCalculator : MonoBehaviour {
 				tempLapNo [i] = opponent [i].GetComponent<get_covered_laps> ().get_lap_completed ();
 			}
 		}
-		// The player's count is always written to the last slot, so the player must sit last in
-		// opponent before sorting.
-		tempWps [ opponent.Length -1 ] = player.GetComponent<distance_between_player_position_and_waypoints> ().current;
+		// The player's count goes to the player's own slot, wherever the last sort left it.
+		tempWps [ System.Array.IndexOf (opponent, player) ] = player.GetComponent<distance_between_player_position_and_waypoints> ().current;
 		bool flag = true;
 		int j = 0;
 		// Bubble sort from highest to lowest waypoints; the bikes are swapped along with their

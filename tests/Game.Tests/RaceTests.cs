@@ -29,11 +29,12 @@ public class RaceTests
     public void A_touch_skips_the_intro_then_the_grid_and_the_countdown_set_the_opponents_off()
     {
         Game.Load(3);
-        for (int i = 0; i < 110; i++)
-        {
-            Input.touchCount = 1;
-            Engine.Frame(Game.step);
-        }
+        Engine.Run(3);
+        fade_inout fade = Scenes.cameras.fade_in_out.GetComponent<fade_inout>();
+        Assert.False(fade.enabled);
+        Input.touchCount = 1;
+        Engine.Frame(Game.step);
+        Assert.True(fade.enabled);
         Game.Until(() => Scenes.canvas.position_bef_game_start.activeSelf, 3);
         Assert.Equal("4", Scenes.grid.player_pos.text);
         Engine.Run(2);
@@ -181,7 +182,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void An_opponent_brakes_for_light_turns_and_a_fallen_one_stops_and_remounts()
+    public void An_opponent_brakes_for_light_turns_and_harder_for_sharp_ones_and_a_fallen_one_stops_and_remounts()
     {
         Game.Race(1);
         Show_turning_heavy ai = Riding_opponents()[0];
@@ -191,6 +192,15 @@ public class RaceTests
         Engine.Run(0.5f);
         Assert.True(mover.speed < 80);
         Assert.True(ai.brakeLight.intensity > 3);
+        Transform path = Scenes.waypoints.transform;
+        for (int i = 0; i < path.childCount; i++)
+            if (path.GetChild(i).name == "l_r") path.GetChild(i).name = "s_r";
+        Game.Until(() => mover.get_current_way_point().name == "wp", 60);
+        Game.Until(() => mover.get_current_way_point().name == "s_r", 60);
+        mover.ChangeSpeed(80);
+        Engine.Run(0.2f);
+        Assert.True(mover.speed < 80);
+        Assert.True(ai.brakeLight.intensity > 5);
 
         ai.death = true;
         ai.play_anim_normal = true;

@@ -13,6 +13,7 @@ public class TrackTests
         Assert.Equal(0, Scenes.tracker.get_points_covered());
         Game.Ride(() => Scenes.tracker.return_current_lap() == 2, 90);
         Assert.Equal("2", Scenes.tracker.current_lap_text.text);
+        Assert.False(Scenes.tracker.is_lap_completed());
         Assert.False(Game.Finished());
         Assert.True(Game.Ride(Game.Finished, 90));
         Assert.False(Scenes.tracker.enabled);
@@ -22,6 +23,11 @@ public class TrackTests
         Scenes.rider.speed_up = true;
         Engine.Run(0.5f);
         Assert.True(Scenes.rider.current_speed < speed);
+        // the player closes the ad; the finish line, crossed again, counts no more
+        Time.timeScale = 1;
+        Engine.Run(2);
+        Scenes.player.SendMessage("OnTriggerEnter", Scenes.finish.GetComponent<Collider>());
+        Assert.Equal(3, Scenes.tracker.return_current_lap());
     }
 
     [Fact]
@@ -120,5 +126,12 @@ public class TrackTests
         Assert.Same(Scenes.player, calculator.opponent[2]);
         int front = riding[0].GetComponent<get_covered_waypoints>().get_covered_points() >= riding[1].GetComponent<get_covered_waypoints>().get_covered_points() ? 0 : 1;
         Assert.Same(riding[front], calculator.opponent[0]);
+        Scenes.tracker.enabled = false;
+        Scenes.tracker.current = 200;
+        Engine.Frame(Game.step);
+        Engine.Frame(Game.step);
+        Assert.Same(Scenes.player, calculator.opponent[0]);
+        front = riding[0].GetComponent<get_covered_waypoints>().get_covered_points() >= riding[1].GetComponent<get_covered_waypoints>().get_covered_points() ? 0 : 1;
+        Assert.Same(riding[front], calculator.opponent[1]);
     }
 }
