@@ -358,9 +358,7 @@ public class Show_turning_heavy : MonoBehaviour
 	/// </summary>
 	public void set_speed_as_hit_by_other_biker(int s)
 	{
-		int n = s;
-		n = Mathf.Abs(n);
-		if((hm.speed-n)>5.0f)
+		if((hm.speed-Mathf.Abs(s))>5.0f)
 			hm.speed+=s;
 		else
 			hm.speed=5;

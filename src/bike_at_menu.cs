@@ -44,7 +44,7 @@ public class bike_at_menu : MonoBehaviour {
         menuAnim = gameObject.GetComponent<Animation>();
         // The clip must be named "Movement_at_menu"; play_engine_sound reads state on its first
         // call, just below.
-        state = menuAnim.GetComponent<Animation>()["Movement_at_menu"];
+        state = menuAnim["Movement_at_menu"];
 
         play_engine_sound();
         
@@ -119,8 +119,7 @@ public class bike_at_menu : MonoBehaviour {
             gameObject.GetComponent<Animation>().Play("Movement_at_menu", PlayMode.StopAll);
             anim_obj.GetComponent<Animation>().Play("slow_run", PlayMode.StopAll);
             
-            int num = 0;
-            num = Random.Range(0, bike.Length);
+            int num = Random.Range(0, bike.Length);
             bike_obj.GetComponent<Renderer>().material.mainTexture = bike[num];
             num = Random.Range(0, biker.Length);
             biker_obj.GetComponent<Renderer>().material.mainTexture = biker[num];

@@ -103,19 +103,19 @@ public class bike_at_model_selection : MonoBehaviour {
         // Rider 0 is never locked.
         if(bike_num == 1)
         {
-            return PlayerPrefs.GetInt("Biker_1_unlocked", 0) == 0 ? true : false;
+            return PlayerPrefs.GetInt("Biker_1_unlocked", 0) == 0;
         }
         else if(bike_num == 2)
         {
-            return PlayerPrefs.GetInt("Biker_2_unlocked", 0) == 0 ? true : false;
+            return PlayerPrefs.GetInt("Biker_2_unlocked", 0) == 0;
         }
         else if (bike_num == 3)
         {
-            return PlayerPrefs.GetInt("Biker_3_unlocked", 0) == 0 ? true : false;
+            return PlayerPrefs.GetInt("Biker_3_unlocked", 0) == 0;
         }
         else if (bike_num == 4)
         {
-            return PlayerPrefs.GetInt("Biker_4_unlocked", 0) == 0 ? true : false;
+            return PlayerPrefs.GetInt("Biker_4_unlocked", 0) == 0;
         }
         return false;
     }

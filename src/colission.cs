@@ -100,8 +100,6 @@ public class colission : MonoBehaviour {
 
 						gameObject.GetComponent<player_movement> ().race_complete ();
 
-						int soudsGame = Random.Range (10, 18);
-
 						if (position_calculator.GetComponent<set_positions> ().either_player_eliminated_or_not ()) {
 
 							//signal UIhander to show eliminated dsisplay;
@@ -172,8 +170,6 @@ public class colission : MonoBehaviour {
 						position_calculator.GetComponent<set_positions> ().enabled = false;
 						gameObject.GetComponent<player_movement> ().race_complete ();
 						
-						
-						int soudsGame = Random.Range (10, 18);
 						
 
 						//disable all the scripts now.. as the player has finished it's race..

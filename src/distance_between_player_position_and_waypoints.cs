@@ -51,7 +51,7 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
         pm = gameObject.GetComponent<player_movement>();
         // A lap counts once more than 90% of the waypoints are covered. With 245 waypoints that is
         // (int)(2.45 * 90) = 220.
-        points_to_cover = ((int)(((float)total_waypoints / 100f) * 90f));
+        points_to_cover = ((int)((total_waypoints / 100f) * 90f));
         laps_completed = 0;
         current_lap = 0;
         // This reads the lap count set by the mode buttons. If none was set, it defaults to 1.
@@ -109,9 +109,7 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
             }
         }
         if (!pm.is_player_dead()) {
-            // current > current - 1 is always true, so only right_direcion decides whether the
-            // warning shows.
-            if (right_direcion && current > current - 1) {
+            if (right_direcion) {
                 wrong_way.SetActive (false);
             } else {
                 wrong_way.SetActive (true);
@@ -209,7 +207,6 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
     void invoked_func_to_calculate_distance(){
         if (pm.current_speed > 5) {
             float dist = 1000;
-            int temp = current;
             for (int i = 0; i < total_waypoints; i++) {
                 if (Vector3.Distance(transform.position, waypoint_parent.transform.GetChild(i).position) < dist) {
                     dist = Vector3.Distance(transform.position, waypoint_parent.transform.GetChild(i).position);

@@ -35,7 +35,7 @@ public class fadout : MonoBehaviour {
     void disable()
     {
         reqq_update = false;
-        this.gameObject.GetComponent<fadout>().enabled = false;
+        enabled = false;
         // Only an object named exactly "brake" hands over to Blinking after the fade.
         if (this.gameObject.name == "brake")
         {

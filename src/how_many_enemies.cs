@@ -11,7 +11,7 @@ public class how_many_enemies : MonoBehaviour
 	/// Static, so it carries over between knockout races; each knockout start removes one opponent,
 	/// and reset puts it back to 12.
 	/// </summary>
-	public static int knock_out_opponents_now = (12);
+	public static int knock_out_opponents_now = 12;
 	public Text total_oppoenets_in_ui;
 	void Start () 
 	{
@@ -35,7 +35,6 @@ public class how_many_enemies : MonoBehaviour
 				{
 					if(homove_obj[temp].activeInHierarchy==false)
 					{
-						homove_obj[temp].SetActive(true);
 						homove_obj[temp].SetActive(true);
 						stand[temp].SetActive(true);
 

@@ -86,8 +86,7 @@ public class model_selection : MonoBehaviour {
             play_btn.SetActive(false);
             purchase_btn.SetActive(true);
             lock_panel.SetActive(true);
-            int temp1 = bike_parent.GetComponent<bike_at_model_selection>().cash_to_unlock();
-            cash_to_unlock.text = "" + temp1;
+            cash_to_unlock.text = "" + bike_parent.GetComponent<bike_at_model_selection>().cash_to_unlock();
         } else {
             play_btn.SetActive(true);
             purchase_btn.SetActive(false);
@@ -106,8 +105,7 @@ public class model_selection : MonoBehaviour {
             play_btn.SetActive(false);
             purchase_btn.SetActive(true);
             lock_panel.SetActive(true);
-            int temp1 = bike_parent.GetComponent<bike_at_model_selection>().cash_to_unlock();
-            cash_to_unlock.text = "" + temp1;
+            cash_to_unlock.text = "" + bike_parent.GetComponent<bike_at_model_selection>().cash_to_unlock();
         } else {
             play_btn.SetActive(true);
             purchase_btn.SetActive(false);

@@ -369,7 +369,7 @@ public class play_mode_canvas : MonoBehaviour {
 		play_mode.SetActive (false);
 		minimapCam.SetActive(false);
 		camImg.SetActive(false);
-		AudioListener.volume = (0f);
+		AudioListener.volume = 0f;
 		GameObject M = (GameObject)Instantiate (gameCompEffect,new Vector3(0,-2,10),Quaternion.identity);
 		// The effect object is destroyed after 4 seconds.
 		Destroy (M,4);
@@ -430,7 +430,7 @@ public class play_mode_canvas : MonoBehaviour {
 			}
 		}
 
-		AudioListener.volume = (0f);
+		AudioListener.volume = 0f;
 		cash_fail.text = "1000" ;
 		// Adds 1000 every call, including when called right after a race reward.
 		PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + 1000);

@@ -68,9 +68,6 @@ public class show_position_in_canvas : MonoBehaviour {
             if (position_obj.GetComponent<set_positions>().eleminated_bikes[Mathf.Abs(position_obj.GetComponent<set_positions>().pos.Length - which_pos_to_show)].name == "Player")
             {
                 color_obj.GetComponent<Image>().color = Color.green;
-                Color a = color_obj.GetComponent<Image>().color;
-                a.a = 100f;
-                a = color_obj.GetComponent<Image>().color;
                 bike_name_txt.GetComponent<Text>().text = PlayerPrefs.GetString("playerNamee");
                 
                 city_txt.GetComponent<Text>().text = PlayerPrefs.GetString("playerCity");
