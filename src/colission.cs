@@ -320,7 +320,7 @@ public class colission : MonoBehaviour {
 
 		//fix heavy
 		heavy.transform.localRotation = Quaternion.Euler (270, 180, 0);
-		heavy.transform.localPosition = new Vector3 (0, 0, 0);
+		heavy.transform.localPosition = Vector3.zero;
 		transform.position = gameObject.GetComponent<distance_between_player_position_and_waypoints> ().get_position ();
 		transform.eulerAngles = gameObject.GetComponent<distance_between_player_position_and_waypoints> ().get_rotation ();
 		orig_player.SetActive (true); 
