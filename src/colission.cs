@@ -36,7 +36,7 @@ public class colission : MonoBehaviour {
 	private float health;
 	private float bikerHealth;
 	public Image health_bar;
-	GameObject obj1;
+	GameObject fence_obj;
 
 	public     static    colission colison;  // to stop in knockout.cs for biker eliminated
 
@@ -263,7 +263,7 @@ public class colission : MonoBehaviour {
 	}
 
 		if (obj.collider.tag == "fence") {
-			obj1 = obj.collider.gameObject;
+			fence_obj = obj.collider.gameObject;
 			obj.collider.GetComponent<Renderer> ().enabled = true;
 		}
 		if (obj.transform.tag == "Collider" || obj.transform.tag=="fence") {
@@ -278,7 +278,7 @@ public class colission : MonoBehaviour {
 	}
 
 	void rendFalse(){
-		obj1.GetComponent<Renderer> ().enabled = false;
+		fence_obj.GetComponent<Renderer> ().enabled = false;
 	}
 
 

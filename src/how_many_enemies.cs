@@ -6,7 +6,7 @@ public class how_many_enemies : MonoBehaviour
 	public GameObject[] stand;
 	public GameObject[] rankList;
 	public int enemy_count;
-	private int temp;
+	private int slot;
 	/// <summary>
 	/// Static, so it carries over between knockout races; each knockout start removes one opponent,
 	/// and reset puts it back to 12.
@@ -29,14 +29,14 @@ public class how_many_enemies : MonoBehaviour
 			// This never ends if fewer free slots exist.
 			for(int i=0;i<enemy_count;i++)
 			{
-				temp = Random.Range(0,homove_obj.Length);
+				slot = Random.Range(0,homove_obj.Length);
 				
-				if(!knock_out_markers.get_flag_At(temp))
+				if(!knock_out_markers.get_flag_At(slot))
 				{
-					if(homove_obj[temp].activeInHierarchy==false)
+					if(homove_obj[slot].activeInHierarchy==false)
 					{
-						homove_obj[temp].SetActive(true);
-						stand[temp].SetActive(true);
+						homove_obj[slot].SetActive(true);
+						stand[slot].SetActive(true);
 
 					}
 					else

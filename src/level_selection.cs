@@ -141,8 +141,8 @@ public class level_selection : MonoBehaviour {
                 total_cash -= 10000;
                 PlayerPrefs.SetInt ("Level_2_status", 1);
                 either_level_locked_or_not ();
-                GameObject temp = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
-                Destroy (temp, 4);
+                GameObject effect = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
+                Destroy (effect, 4);
             } else {
                 not_enough.SetActive (true);
             }
@@ -151,8 +151,8 @@ public class level_selection : MonoBehaviour {
                 total_cash -= 20000;
                 PlayerPrefs.SetInt ("Level_3_status", 1);
                 either_level_locked_or_not ();
-                GameObject temp = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
-                Destroy (temp, 4);
+                GameObject effect = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
+                Destroy (effect, 4);
             } else {
                 not_enough.SetActive (true);
             }
@@ -161,8 +161,8 @@ public class level_selection : MonoBehaviour {
                 total_cash -= 35000;
                 PlayerPrefs.SetInt ("Level_4_status", 1);
                 either_level_locked_or_not ();
-                GameObject temp = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
-                Destroy (temp, 4);
+                GameObject effect = (GameObject)Instantiate (purchaseEffect, Vector3.zero, Quaternion.identity);
+                Destroy (effect, 4);
             } else {
                 not_enough.SetActive (true);
             }

@@ -50,10 +50,10 @@ public class model_selection : MonoBehaviour {
 
         // One value from the bike drives all three stat bars, so acceleration, speed and handling
         // always show the same fill.
-        float temp = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
-        acc_filer.fillAmount = temp;
-        speed_filer.fillAmount = temp;
-        handle_filler.fillAmount = temp;
+        float fill = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
+        acc_filer.fillAmount = fill;
+        speed_filer.fillAmount = fill;
+        handle_filler.fillAmount = fill;
 
     }
     void Start () {
@@ -77,10 +77,10 @@ public class model_selection : MonoBehaviour {
     public void next_biker () {
         bike_parent.GetComponent<bike_at_model_selection>().next_biker();
 
-        float temp = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
-        acc_filer.fillAmount = temp;
-        speed_filer.fillAmount = temp;
-        handle_filler.fillAmount = temp;
+        float fill = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
+        acc_filer.fillAmount = fill;
+        speed_filer.fillAmount = fill;
+        handle_filler.fillAmount = fill;
 
         if (bike_parent.GetComponent<bike_at_model_selection>().is_biker_locked()) {
             play_btn.SetActive(false);
@@ -96,10 +96,10 @@ public class model_selection : MonoBehaviour {
     public void prev_biker () {
         bike_parent.GetComponent<bike_at_model_selection>().prev_biker();
 
-        float temp = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
-        acc_filer.fillAmount = temp;
-        speed_filer.fillAmount = temp;
-        handle_filler.fillAmount = temp;
+        float fill = bike_parent.GetComponent<bike_at_model_selection>().get_filler_amount();
+        acc_filer.fillAmount = fill;
+        speed_filer.fillAmount = fill;
+        handle_filler.fillAmount = fill;
 
         if (bike_parent.GetComponent<bike_at_model_selection>().is_biker_locked()) {
             play_btn.SetActive(false);
@@ -114,22 +114,22 @@ public class model_selection : MonoBehaviour {
     }
 
     public void purchase () {
-        int temm_cash = PlayerPrefs.GetInt ("Cash", 0);
+        int cash = PlayerPrefs.GetInt ("Cash", 0);
         int bike_cash = bike_parent.GetComponent<bike_at_model_selection> ().cash_to_unlock ();
         // Unlike track purchase, an exact balance is enough here, because the check is greater
         // than or equal.
-        if (temm_cash >= bike_cash) {
-            temm_cash -= bike_cash;
+        if (cash >= bike_cash) {
+            cash -= bike_cash;
             bike_parent.GetComponent<bike_at_model_selection> ().unlock_bike ();
             play_btn.SetActive (true);
             purchase_btn.SetActive (false);
             lock_panel.SetActive (false);
-            PlayerPrefs.SetInt ("Cash", temm_cash);
+            PlayerPrefs.SetInt ("Cash", cash);
             total_cash.text = "" + PlayerPrefs.GetInt ("Cash", 0);
             // The effect is placed from the bike's local position plus a one-unit offset up and
             // forward, used as world coordinates.
-            GameObject temp = (GameObject)Instantiate (purchaseEffect, bike_parent.transform.localPosition + new Vector3 (0f, 1f, 1f), bike_parent.transform.localRotation);
-            Destroy (temp, 4);
+            GameObject effect = (GameObject)Instantiate (purchaseEffect, bike_parent.transform.localPosition + new Vector3 (0f, 1f, 1f), bike_parent.transform.localRotation);
+            Destroy (effect, 4);
         } else {
             not_enough.SetActive (true);
         }

@@ -370,9 +370,9 @@ public class play_mode_canvas : MonoBehaviour {
 		minimapCam.SetActive(false);
 		camImg.SetActive(false);
 		AudioListener.volume = 0f;
-		GameObject M = (GameObject)Instantiate (gameCompEffect,new Vector3(0,-2,10),Quaternion.identity);
+		GameObject effect = (GameObject)Instantiate (gameCompEffect,new Vector3(0,-2,10),Quaternion.identity);
 		// The effect object is destroyed after 4 seconds.
-		Destroy (M,4);
+		Destroy (effect,4);
 		// The race-complete interstitial is skipped after a game over, because Game_over_function
 		// already schedules its own ads.
 		if (Game_over == false) {

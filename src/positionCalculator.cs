@@ -35,12 +35,12 @@ public class positionCalculator : MonoBehaviour {
 		}
 		// The player's count goes to the player's own slot, wherever the last sort left it.
 		tempWps [ System.Array.IndexOf (opponent, player) ] = player.GetComponent<distance_between_player_position_and_waypoints> ().current;
-		bool flag = true;
+		bool swapped = true;
 		int j = 0;
 		// Bubble sort from highest to lowest waypoints; the bikes are swapped along with their
 		// counts, so slot order changes every frame.
-		while (flag) {
-			flag = false;
+		while (swapped) {
+			swapped = false;
 			j++;
 
 			for (int i = 0; i < (opponent.Length - j); i++) {
@@ -53,7 +53,7 @@ public class positionCalculator : MonoBehaviour {
 						opponent [i] = opponent [i + 1];
 						opponent [i + 1] = tempbike;
 
-						flag = true;
+						swapped = true;
 					}
 
 			}

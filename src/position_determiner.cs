@@ -29,9 +29,9 @@ public class position_determiner : MonoBehaviour
 		var dictionarysort = dic.OrderByDescending(pair => pair.Value);
 
 		var count = 0;
-		foreach(var list in dictionarysort)
+		foreach(var pair in dictionarysort)
 		{
-			pos[count] = list.Key;
+			pos[count] = pair.Key;
 			count++;
 		}
 		dic.Clear();
@@ -62,13 +62,13 @@ public class position_determiner : MonoBehaviour
 		var dictionarysort = dic.OrderByDescending(pair => pair.Value);
 		
 		var count = 0;
-		foreach(var list in dictionarysort)
+		foreach(var pair in dictionarysort)
 		{
-			pos[count] = list.Key;
+			pos[count] = pair.Key;
 
 
 
-			if(list.Key.transform.tag=="Player")
+			if(pair.Key.transform.tag=="Player")
 			{
 				player_pos.text = ""+(count+1);
 			}
