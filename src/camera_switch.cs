@@ -206,7 +206,7 @@ public class camera_switch : MonoBehaviour {
 			cam.transform.GetComponent<Tilt_and_movement_of_cam>().y_pos = 1.5f;
 			cam.transform.GetComponent<Tilt_and_movement_of_cam>().y_rot = 25;
 		} else if (camera_num == 4) {
-			//inside car
+			//on-bike view
 			active_cam = child_cam;
 			halmet_view_image.SetActive (false);
 			cam.SetActive (false);
@@ -376,7 +376,7 @@ public class camera_switch : MonoBehaviour {
 		}
 		else if(newCamNum == 4)
 		{
-			//inside car
+			//on-bike view
 			active_cam = child_cam;
 			cam.SetActive (false);
 			child_cam.SetActive (true);

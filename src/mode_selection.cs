@@ -14,7 +14,7 @@ public class mode_selection : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Escape behaves like the back button, returning to car selection.
+        // Escape behaves like the back button, returning to bike selection.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             back();
