@@ -5,8 +5,8 @@ public class change_color : MonoBehaviour {
 	public TextMesh text1;
 	public TextMesh text2;
 
-	private Color temp1;
-	private Color temp2;
+	private Color color1;
+	private Color color2;
 
 	private bool AlphaValueCheck;
 
@@ -29,9 +29,9 @@ public class change_color : MonoBehaviour {
 	private void ChangeAlpha(){
 
 		if (text1.color.a <= 1f && !AlphaValueCheck) {
-			temp1 = text1.color;
-			temp1.a += 0.1f;
-			text1.color = temp1;
+			color1 = text1.color;
+			color1.a += 0.1f;
+			text1.color = color1;
 
 
 			if (text1.color.a == 1f) {
@@ -43,9 +43,9 @@ public class change_color : MonoBehaviour {
 		}
 
 		if (text1.color.a >= 0f && AlphaValueCheck) {
-			temp1 = text1.color;
-			temp1.a -= 0.1f;
-			text1.color = temp1;
+			color1 = text1.color;
+			color1.a -= 0.1f;
+			text1.color = color1;
 
 
 			if (text1.color.a == 0f) {
@@ -59,9 +59,9 @@ public class change_color : MonoBehaviour {
 		// Both texts share a single direction flag, so the second text follows whatever the first
 		// text's steps left behind.
 		if (text2.color.a <= 1f && !AlphaValueCheck) {
-			temp2 = text2.color;
-			temp2.a += 0.1f;
-			text2.color = temp2;
+			color2 = text2.color;
+			color2.a += 0.1f;
+			text2.color = color2;
 
 
 			if (text2.color.a == 1f) {
@@ -73,9 +73,9 @@ public class change_color : MonoBehaviour {
 		}
 
 		if (text2.color.a >= 0f && AlphaValueCheck) {
-			temp2 = text2.color;
-			temp2.a -= 0.1f;
-			text2.color = temp2;
+			color2 = text2.color;
+			color2.a -= 0.1f;
+			text2.color = color2;
 
 
 			if (text2.color.a == 0f) {

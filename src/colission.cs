@@ -179,9 +179,9 @@ public class colission : MonoBehaviour {
 						
 						// The position goes to Level_complete_function as a string, but that
 						// method reads the rank from set_positions instead.
-						int a = position_calculator.GetComponent<set_positions> ().get_player_position ();
+						int position = position_calculator.GetComponent<set_positions> ().get_player_position ();
 
-						GameObject.FindWithTag ("canvas_handle").GetComponent<play_mode_canvas> ().Level_complete_function (true, "" + a);
+						GameObject.FindWithTag ("canvas_handle").GetComponent<play_mode_canvas> ().Level_complete_function (true, "" + position);
 						
 						
 					}

@@ -26,7 +26,7 @@ public class positionCalculator : MonoBehaviour {
 
 	void positionCalc(){
 		
-		for (int i=0; i<(opponent.Length); i++) {
+		for (int i=0; i<opponent.Length; i++) {
 			// This checks the name, not the tag; an opponent named "Player" keeps its old counts.
 			if (opponent [i].name != "Player") {
 				tempWps [i] = opponent [i].GetComponent<get_covered_waypoints> ().get_covered_points ();
@@ -43,7 +43,7 @@ public class positionCalculator : MonoBehaviour {
 			swapped = false;
 			j++;
 
-			for (int i = 0; i < (opponent.Length - j); i++) {
+			for (int i = 0; i < opponent.Length - j; i++) {
 					if (tempWps [i] < tempWps [i + 1]) {
 						int temp = tempWps [i];
 						tempWps [i] = tempWps [i + 1];
